@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class tapjump : MonoBehaviour
+{
+	private RaycastHit hit;
+	private float nextJump = 0;
+	
+	public virtual void FixedUpdate ()
+	{
+		StartCoroutine(JumpHero());
+	}
+	
+	public virtual void PlayAnimation (string AnimName)
+	{
+		// Skipping a clip already playing keeps it from restarting.
+		if (!animation.IsPlaying(AnimName))
+		animation.CrossFadeQueued(AnimName, 0f, QueueMode.PlayNow);
+	}
+	
+	public virtual System.Collections.IEnumerator JumpHero ()
+	{
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0) && !(nextJump >= Time.time))
+		{
+			rigidbody.AddForce(Vector3.up * 25000);
+			PlayAnimation("jump");
+			// One-second cooldown: a jump at 5.0 s blocks clicks until after 6.0 s.
+			nextJump = Time.time + 1;
+			yield return new WaitForSeconds(0);
+			PlayAnimation("run");
+		}
+	}
+	
+	public virtual void Main(){}
+}
