@@ -107,7 +107,7 @@ namespace UnityEngine
 				Invokes.Clear();
 				Doomed.Clear();
 			}
-			now = Math.Round(now + seconds, 6); // whole microseconds, so that 180 frames of 1/60 s make 3 s
+			now += seconds;
 		}
 
 		private static void Call(MonoBehaviour script, string method)
