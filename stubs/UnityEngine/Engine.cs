@@ -26,15 +26,20 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			Scene.Clear();
+			Unload();
 			Log.Clear();
 			Labels.Clear();
+			LoadedLevel = null;
+			now = 0;
+		}
+
+		private static void Unload()
+		{
+			unload = false;
+			Scene.Clear();
 			Routines.Clear();
 			Invokes.Clear();
 			Doomed.Clear();
-			LoadedLevel = null;
-			unload = false;
-			now = 0;
 		}
 
 		// An object named name with the script added; each field the script leaves empty gets a blank
@@ -77,10 +82,8 @@ namespace UnityEngine
 			Input.clicked = click != null;
 			Input.mousePosition = click ?? Input.mousePosition;
 			Labels.Clear();
-			var routines = Routines.FindAll(r => r.due <= now);
-			Routines.RemoveAll(r => r.due <= now);
-			var invokes = Invokes.FindAll(i => i.due <= now);
-			Invokes.RemoveAll(i => i.due <= now);
+			var routines = TakeDue(Routines, r => r.due);
+			var invokes = TakeDue(Invokes, i => i.due);
 			var scripts = Scene.Where(g => g.active).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var s in scripts.Where(s => !s.awoken))
 			{
@@ -97,17 +100,17 @@ namespace UnityEngine
 			scripts.ForEach(s => Call(s, "Update"));
 			routines.ForEach(r => Step(r.owner, r.routine));
 			scripts.ForEach(s => Call(s, "OnGUI"));
-			Doomed.FindAll(d => d.due <= now).ForEach(d => Remove(d.obj));
-			Doomed.RemoveAll(d => d.due <= now);
+			TakeDue(Doomed, d => d.due).ForEach(d => Remove(d.obj));
 			if (unload)
-			{
-				unload = false;
-				Scene.Clear();
-				Routines.Clear();
-				Invokes.Clear();
-				Doomed.Clear();
-			}
+				Unload();
 			now += seconds;
+		}
+
+		private static List<T> TakeDue<T>(List<T> list, Func<T, double> due)
+		{
+			var taken = list.FindAll(x => due(x) <= now);
+			list.RemoveAll(x => due(x) <= now);
+			return taken;
 		}
 
 		private static void Call(MonoBehaviour script, string method)
