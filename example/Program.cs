@@ -13,7 +13,7 @@ foreach (var name in args.Skip(1).Where(a => !a.StartsWith("click@")))
 	var behaviour = Engine.Add(script, name == "LostLevel" ? "Lost_Level" : name);
 	if (name == "tapjump")
 	{
-		behaviour.gameObject.AddComponent<Animation>();
+		behaviour.gameObject.AddComponent<Animation>().clipLengths["jump"] = 0.5f;
 		behaviour.gameObject.AddComponent<Rigidbody>();
 	}
 }

@@ -24,7 +24,7 @@ public class LevelLost : MonoBehaviour
 
 	public virtual void  Update (){
 		// Out of lives: back to MainMenu.
-		if(Collider == 0){
+		if(Collider <= 0){
 			Application.LoadLevel ("MainMenu");
 		}
 	}

@@ -28,7 +28,7 @@ public class LostLevel : MonoBehaviour
 	public virtual void Update ()
 	{
 		// From 10, the tenth breach reaches zero and loads GameOver.
-		if(Collider == 0)
+		if(Collider <= 0)
 		Application.LoadLevel("GameOver");
 	}
 	

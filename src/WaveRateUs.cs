@@ -8,6 +8,7 @@ public class WaveRateUs : MonoBehaviour
 	public int ReceivedLife;
 	private GameObject Life;
 	private LostLevel AddLife;
+	private bool rated;
 	public virtual void  Start (){
         // An object named "Lost_Level" with a LostLevel component must exist in the scene when
         // this starts.
@@ -17,7 +18,9 @@ public class WaveRateUs : MonoBehaviour
 	
 	public virtual void  RateUs ( GameObject button  ){
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.defender");
-		StartCoroutine(NextWave());
+		if (!rated)
+			StartCoroutine(NextWave());
+		rated = true;
 	}
 	
 	/// <summary>

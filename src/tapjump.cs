@@ -7,7 +7,7 @@ public class tapjump : MonoBehaviour
 	private RaycastHit hit;
 	private float nextJump = 0;
 	
-	public virtual void FixedUpdate ()
+	public virtual void Update ()
 	{
 		StartCoroutine(JumpHero());
 	}
@@ -28,7 +28,8 @@ public class tapjump : MonoBehaviour
 			PlayAnimation("jump");
 			// One-second cooldown: a jump at 5.0 s blocks clicks until after 6.0 s.
 			nextJump = Time.time + 1;
-			yield return new WaitForSeconds(0);
+			while (animation.IsPlaying("jump"))
+				yield return null;
 			PlayAnimation("run");
 		}
 	}

@@ -177,6 +177,14 @@ public class JobTests
 			zone.OnTriggerEnter(Body("crate", "breakable"));
 		Engine.Frame(1f / 60);
 		Assert.True(Saw("load MainMenu"));
+
+		Engine.Reset();
+		zone = Add<LevelLost>();
+		zone.Collider = 1; // two in the same step with one life left
+		zone.OnTriggerEnter(Body("crate", "breakable"));
+		zone.OnTriggerEnter(Body("crate", "breakable"));
+		Engine.Frame(1f / 60);
+		Assert.True(Saw("load MainMenu"));
 	}
 
 	[Fact]
@@ -192,6 +200,14 @@ public class JobTests
 		Assert.Equal("Life: 9", zone.Life.text);
 		for (int i = 0; i < 9; i++)
 			zone.OnTriggerEnter(Body("enemy", "Enemy"));
+		Engine.Frame(1f / 60);
+		Assert.True(Saw("load GameOver"));
+
+		Engine.Reset();
+		zone = Add<LostLevel>();
+		zone.Collider = 1; // two in the same step with one life left
+		zone.OnTriggerEnter(Body("enemy", "Enemy"));
+		zone.OnTriggerEnter(Body("enemy", "Enemy"));
 		Engine.Frame(1f / 60);
 		Assert.True(Saw("load GameOver"));
 	}
@@ -257,17 +273,18 @@ public class JobTests
 	{
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 		var hero = Add<tapjump>();
-		hero.gameObject.AddComponent<Animation>();
+		hero.gameObject.AddComponent<Animation>().clipLengths["jump"] = 0.5f;
 		hero.gameObject.AddComponent<Rigidbody>();
-		RunTo(1);
-		Click(400, 300);
 		Engine.Frame(1f / 60);
-		Assert.Equal(new[] { "force (0.00, 25000.00, 0.00) on tapjump", "animation jump on tapjump", "animation run on tapjump" },
-			Engine.Log.Select(e => e.what));
-		RunTo(1.9f);
+		Click(400, 300); // at 1/60 s, a frame with no fixed step
+		RunTo(0.5f);
+		Assert.Equal(new[] { "force (0.00, 25000.00, 0.00) on tapjump", "animation jump on tapjump" }, Engine.Log.Select(e => e.what));
+		RunTo(0.6f);
+		Assert.Equal(0.53, When("animation run on tapjump"), 0.02); // once the jump has played
+		RunTo(0.9f);
 		Click(400, 300);
 		Assert.Equal(3, Engine.Log.Count);
-		RunTo(2.1f);
+		RunTo(1.1f);
 		Click(400, 300);
 		Assert.Equal(2, Engine.Log.Count(e => e.what.StartsWith("force")));
 	}

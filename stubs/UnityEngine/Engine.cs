@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static string LoadedLevel;
 		internal static bool unload;
 		internal static double now;
+		private static double fixedTime; // of the next fixed step, every 0.02 s as Unity's default
 		internal static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> Routines = new List<(MonoBehaviour, IEnumerator, double)>();
 		internal static readonly List<(MonoBehaviour owner, string method, double due)> Invokes = new List<(MonoBehaviour, string, double)>();
 		internal static readonly List<(GameObject obj, double due)> Doomed = new List<(GameObject, double)>();
@@ -31,6 +32,7 @@ namespace UnityEngine
 			Labels.Clear();
 			LoadedLevel = null;
 			now = 0;
+			fixedTime = 0;
 		}
 
 		private static void Unload()
@@ -95,7 +97,8 @@ namespace UnityEngine
 				s.started = true;
 				Call(s, "Start");
 			}
-			scripts.ForEach(s => Call(s, "FixedUpdate"));
+			for (; fixedTime <= now; fixedTime += 0.02)
+				scripts.ForEach(s => Call(s, "FixedUpdate"));
 			invokes.ForEach(i => Call(i.owner, i.method));
 			scripts.ForEach(s => Call(s, "Update"));
 			routines.ForEach(r => Step(r.owner, r.routine));

@@ -117,19 +117,23 @@ namespace UnityEngine
 
 	public enum QueueMode { PlayNow }
 
-	// Without clips, an animation plays until another replaces it.
+	// A clip plays for its length in clipLengths, as the scene holds it; one without a length plays until
+	// another replaces it.
 	public class Animation : Component
 	{
+		public readonly Dictionary<string, float> clipLengths = new Dictionary<string, float>();
 		private string playing;
+		private double started;
 
 		public bool IsPlaying(string name)
 		{
-			return playing == name;
+			return playing == name && !(clipLengths.TryGetValue(name, out float length) && Engine.now >= started + length);
 		}
 
 		public void CrossFadeQueued(string name, float fadeLength, QueueMode queue)
 		{
 			playing = name;
+			started = Engine.now;
 			Engine.Record("animation " + name + " on " + gameObject.name);
 		}
 	}
