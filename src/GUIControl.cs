@@ -54,14 +54,13 @@ public class GUIControl : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		bool flag = true;
-		if (DataCenter.enableCounting == flag){
+		if (DataCenter.enableCounting){
 			//Count-down code
 			timer = timer - Time.deltaTime;
 		}
 		// Win check runs once, since enableSpawnOnce is cleared; the win and fail checks both need
 		// it set, so only one of them can fire.
-		if (DataCenter.allDestroyed == flag && !(timer <= 0) && DataCenter.enableSpawnOnce == flag){ //if all destroyed and time remain
+		if (DataCenter.allDestroyed && !(timer <= 0) && DataCenter.enableSpawnOnce){ //if all destroyed and time remain
 		//Time remaining
 			DataCenter.enableCounting = false; //do not count anymore
 			DataCenter.enableSpawnOnce = false;//do not spawn again.
@@ -75,7 +74,7 @@ public class GUIControl : MonoBehaviour
 			DataCenter.timeBonus = roundUpSeconds * DataCenter.bonusMultiplier;//roundUpSeconds x bonusMultiplier 
 			DataCenter.score = DataCenter.score + DataCenter.levelBonus + DataCenter.timeBonus;
 		}
-		if (!DataCenter.allDestroyed && !(timer > 0) && DataCenter.enableSpawnOnce == flag){ 
+		if (!DataCenter.allDestroyed && !(timer > 0) && DataCenter.enableSpawnOnce){ 
 		//Game fail, So to stop the game
 			timer = 0;
 			DataCenter.enableBreak = false;
@@ -86,7 +85,6 @@ public class GUIControl : MonoBehaviour
 	}
 	
 	public virtual void  OnGUI (){
-		bool flag = true;
 		GUI.Label(new Rect(0,0,64,64),clockIcon); //a Clock icon, just a decoration.
 		GUI.Label(new Rect(Screen.width - 64,0,64,64),hpIcon); //a HP-Box icon, just a decoration.
 		if(GUI.Button(new Rect(Screen.width - 64,Screen.height - 64,64,64),"",contactIcon)){
@@ -112,7 +110,7 @@ public class GUIControl : MonoBehaviour
 		GUI.Label(new Rect((Screen.width/2) - 64,Screen.height - 48,128,32),string.Format("LEVEL {0}", levelText), textStyle);
 		// OnGUI can run several times per frame; GUI.Button returns true only on the event where
 		// it was clicked.
-		if(DataCenter.levelComplete == flag){ //If Level Complete Win, Display a UI Panel
+		if(DataCenter.levelComplete){ //If Level Complete Win, Display a UI Panel
 			//All destroyed
 			GUI.Label(new Rect((Screen.width/2) - 192,128,384,96),levelCompleteTitle);
 			GUI.Label(new Rect((Screen.width/2) - 192,224,384,64),string.Format("TIME BONUS: {0}", DataCenter.timeBonus), textStyle); //TIME BONUS:
@@ -120,13 +118,13 @@ public class GUIControl : MonoBehaviour
 			GUI.Label(new Rect((Screen.width/2) - 192,288,384,64),string.Format("HIT SPEED: {0} hits/sec!", hitSpeed), textBlueStyle); //HIT SPEED:
 			// Ranks: up to 5 hits/sec Rookie, above 5 up to 7 Trigger Happy, above 7 Super
 			// Trainer; drawn only in blink-on phases, so it flashes.
-			if(!(hitSpeed > 5) && DataCenter.enableBlinking == flag){
+			if(!(hitSpeed > 5) && DataCenter.enableBlinking){
 				GUI.Label(new Rect((Screen.width/2) - 192,352,384,96),playerTitle1); //Rookie
 			}
-			if(!(hitSpeed <= 5) && !(hitSpeed > 7) && DataCenter.enableBlinking == flag){
+			if(!(hitSpeed <= 5) && !(hitSpeed > 7) && DataCenter.enableBlinking){
 				GUI.Label(new Rect((Screen.width/2) - 192,352,384,96),playerTitle2); //Trigger Happy
 			}
-			if(!(hitSpeed <= 7) && DataCenter.enableBlinking == flag){
+			if(!(hitSpeed <= 7) && DataCenter.enableBlinking){
 				GUI.Label(new Rect((Screen.width/2) - 192,352,384,96),playerTitle3); //Super Trainer
 			}
 			if(GUI.Button(new Rect((Screen.width/2) - 64 - 128, Screen.height - 128 - 64,128,128),"",replayBtn)){ 
@@ -142,7 +140,7 @@ public class GUIControl : MonoBehaviour
 				Application.OpenURL(DataCenter.contactURL);
 			}
 		}
-		if(DataCenter.levelFail == flag){ //If Level Failed, Display a UI Panel
+		if(DataCenter.levelFail){ //If Level Failed, Display a UI Panel
 			//TimeUp HP hit 0
 			GUI.Label(new Rect((Screen.width/2) - 192,128,384,96),levelFailTitle);
 			GUI.Label(new Rect((Screen.width/2) - 192,224,384,96),levelFailTitle2);
