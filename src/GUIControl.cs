@@ -60,7 +60,7 @@ public class GUIControl : MonoBehaviour
 		}
 		// Win check runs once, since enableSpawnOnce is cleared; the win and fail checks both need
 		// it set, so only one of them can fire.
-		if (DataCenter.allDestroyed && !(timer <= 0) && DataCenter.enableSpawnOnce){ //if all destroyed and time remain
+		if (DataCenter.allDestroyed && timer > 0 && DataCenter.enableSpawnOnce){ //if all destroyed and time remain
 		//Time remaining
 			DataCenter.enableCounting = false; //do not count anymore
 			DataCenter.enableSpawnOnce = false;//do not spawn again.
@@ -74,7 +74,7 @@ public class GUIControl : MonoBehaviour
 			DataCenter.timeBonus = roundUpSeconds * DataCenter.bonusMultiplier;//roundUpSeconds x bonusMultiplier 
 			DataCenter.score = DataCenter.score + DataCenter.levelBonus + DataCenter.timeBonus;
 		}
-		if (!DataCenter.allDestroyed && !(timer > 0) && DataCenter.enableSpawnOnce){ 
+		if (!DataCenter.allDestroyed && timer <= 0 && DataCenter.enableSpawnOnce){ 
 		//Game fail, So to stop the game
 			timer = 0;
 			DataCenter.enableBreak = false;

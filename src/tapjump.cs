@@ -22,7 +22,7 @@ public class tapjump : MonoBehaviour
 	public virtual System.Collections.IEnumerator JumpHero ()
 	{
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		if (Input.GetMouseButtonDown(0) && !(nextJump >= Time.time))
+		if (Input.GetMouseButtonDown(0) && Time.time > nextJump)
 		{
 			rigidbody.AddForce(Vector3.up * 25000);
 			PlayAnimation("jump");
