@@ -4,7 +4,7 @@ using System.Collections;
 [System.Serializable]
 public class f : MonoBehaviour
 {
-	public object floatup;
+	public bool floatup;
 	
 	public virtual void Start ()
 	{
@@ -14,16 +14,15 @@ public class f : MonoBehaviour
 	public virtual void Update ()
 	{
 		// A new coroutine starts every frame in the current direction.
-		if (System.Convert.ToBoolean(floatup)) StartCoroutine(floatingup());
-		else if (!System.Convert.ToBoolean(floatup)) StartCoroutine(floatingdown());
+		if (floatup) StartCoroutine(floatingup());
+		else if (!floatup) StartCoroutine(floatingdown());
 	}
 	
 	public virtual System.Collections.IEnumerator floatingup ()
 	{
 		// 2 units per second; at 60 fps, about 0.033 units per step.
 		float newY = transform.position.y + 2 * Time.deltaTime;
-		transform.position = new Vector3(transform.position.x, newY, transform.position.z)
-		;
+		transform.position = new Vector3(transform.position.x, newY, transform.position.z);
 		// Direction flips one second after each step.
 		yield return new WaitForSeconds(1);
 		floatup = false;
@@ -32,8 +31,7 @@ public class f : MonoBehaviour
 	public virtual System.Collections.IEnumerator floatingdown ()
 	{
 		float newY = transform.position.y - 2 * Time.deltaTime;
-		transform.position = new Vector3(transform.position.x, newY, transform.position.z)
-		;
+		transform.position = new Vector3(transform.position.x, newY, transform.position.z);
 		yield return new WaitForSeconds(1);
 		floatup = true;
 	}
