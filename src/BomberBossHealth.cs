@@ -23,11 +23,11 @@ public class BomberBossHealth : MonoBehaviour
 
 	public virtual void  Update (){
 		if(currentHealth <= 0){
-			GameObject temp1 = Instantiate(ragdoll, transform.position, transform.rotation) as GameObject;
-			GameObject temp2 = Instantiate(explosionCollider, DataCenter.hitFinalPt, transform.rotation) as GameObject;
+			Instantiate(ragdoll, transform.position, transform.rotation);
+			GameObject explosion = Instantiate(explosionCollider, DataCenter.hitFinalPt, transform.rotation) as GameObject;
 			Destroy(gameObject);
 			// The explosion collider exists only briefly, enough to register hits.
-			Destroy(temp2, 0.05f);
+			Destroy(explosion, 0.05f);
 		}
 	}
 	public virtual void  DestroyNow (){
