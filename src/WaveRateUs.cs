@@ -6,14 +6,14 @@ public class WaveRateUs : MonoBehaviour
 	public GameObject Wave4;
 	public GameObject WaveRate;
 	public int ReceivedLife;
-	private GameObject Life;
-	private LostLevel AddLife;
+	private GameObject lostLevelObject;
+	private LostLevel lostLevel;
 	private bool rated;
 	public virtual void  Start (){
         // An object named "Lost_Level" with a LostLevel component must exist in the scene when
         // this starts.
-        Life = GameObject.Find("Lost_Level");
-        AddLife = (LostLevel) Life.GetComponent(typeof(LostLevel));
+        lostLevelObject = GameObject.Find("Lost_Level");
+        lostLevel = (LostLevel) lostLevelObject.GetComponent(typeof(LostLevel));
 	}
 	
 	public virtual void  RateUs ( GameObject button  ){
@@ -30,7 +30,7 @@ public class WaveRateUs : MonoBehaviour
 	public virtual IEnumerator  NextWave (){
 		yield return new WaitForSeconds(10);
 		Wave4.SetActive(true);
-		AddLife.Collider = AddLife.Collider + ReceivedLife;
+		lostLevel.Collider = lostLevel.Collider + ReceivedLife;
 		yield return new WaitForSeconds(2);
 		WaveRate.SetActive(false);
 		yield return new WaitForSeconds(2);
