@@ -30,7 +30,7 @@ public class LevelLost : MonoBehaviour
 	}
 
     public virtual void  OnGUI (){
-		Life.text = "Life: " + Collider + "";
+		Life.text = "Life: " + Collider;
 	}
 	
 	public virtual void  Main (){

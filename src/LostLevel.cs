@@ -34,7 +34,7 @@ public class LostLevel : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		Life.text = "Life: " + Collider + "";
+		Life.text = "Life: " + Collider;
 	}
 	
 	public virtual void Main(){}
