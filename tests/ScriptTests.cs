@@ -5,9 +5,9 @@ using Xunit;
 // DataCenter and the engine's stand-in are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
-	public JobTests()
+	public ScriptTests()
 	{
 		Engine.Reset();
 	}
