@@ -15,7 +15,7 @@ public class f : MonoBehaviour
 	{
 		// A new coroutine starts every frame in the current direction.
 		if (floatup) StartCoroutine(floatingup());
-		else if (!floatup) StartCoroutine(floatingdown());
+		else StartCoroutine(floatingdown());
 	}
 	
 	public virtual System.Collections.IEnumerator floatingup ()
